@@ -18,28 +18,28 @@ namespace Sound_Power_Pressure_Calculator
                 this.SWL = a;
                 this.r = b;
                 this.SPL = c;
-                this.Q = getIt(0, a, b, c); 
+                this.Q = solveFor(0, a, b, c); 
             }
             if (index == 1)
             {
                 this.Q = a;
                 this.r = b;
                 this.SPL = c;
-                this.SWL = getIt(1, a, b, c); 
+                this.SWL = solveFor(1, a, b, c); 
             }
             if (index == 2)
             {
                 this.Q = a;
                 this.SWL = b;
                 this.SPL = c;
-                this.r = getIt(2, a, b, c); 
+                this.r = solveFor(2, a, b, c); 
             }
             if (index == 3)
             {
                 this.Q = a;
                 this.SWL = b;
                 this.r = c;
-                this.SPL = getIt(3, a, b, c); 
+                this.SPL = solveFor(3, a, b, c); 
             }
         }
         public equation(string filename)
@@ -78,7 +78,7 @@ namespace Sound_Power_Pressure_Calculator
             return (decimal)(10 * Math.Log10(x * Math.Pow(10, 12)));
         }
 
-        public double getIt(int index, double a, double b, double c)
+        public double solveFor(int index, double a, double b, double c)
         {
             if (index == 0)
             {
