@@ -8,21 +8,21 @@ namespace Sound_Power_Pressure_Calculator
         {
             try
             {
-                double N(int i) => double.Parse(args[i]);
+                double Number(int i) => double.Parse(args[i]);
                 equation calc = new equation(4, 0, 0, 0);
                 switch (args[0])
                 {
                     case "solve":
-                        calc = new equation(int.Parse(args[1]), N(2), N(3), N(4));
+                        calc = new equation(int.Parse(args[1]), Number(2), Number(3), Number(4));
                         if (args.Length > 5) calc.Save(args[5]);
                         break;
                     case "open":
                         calc = new equation(args[1]);
                         break;
-                    case "splToSp": Console.WriteLine(calc.splToSp(N(1)) + " Pa"); return 0;
-                    case "spToSpl": Console.WriteLine(calc.spToSpl(N(1)) + " dB"); return 0;
-                    case "swlToSw": Console.WriteLine(calc.swlToSw(N(1)) + " W"); return 0;
-                    case "swToSwl": Console.WriteLine(calc.swToSwl(N(1)) + " dB"); return 0;
+                    case "splToSp": Console.WriteLine(calc.splToSp(Number(1)) + " Pa"); return 0;
+                    case "spToSpl": Console.WriteLine(calc.spToSpl(Number(1)) + " dB"); return 0;
+                    case "swlToSw": Console.WriteLine(calc.swlToSw(Number(1)) + " W"); return 0;
+                    case "swToSwl": Console.WriteLine(calc.swToSwl(Number(1)) + " dB"); return 0;
                     default: throw new ArgumentException("Unknown command: " + args[0]);
                 }
                 Console.WriteLine($"Q = {calc.Q}, SWL = {calc.SWL} dB, r = {calc.r} m, SPL = {calc.SPL} dB");
